@@ -61,9 +61,9 @@ namespace COLSTray
             uxSelectKeyCB.DropDownStyle = ComboBoxStyle.DropDownList;
             this.tabControl1_SelectedIndexChanged(null, null);
 
-            // OpenSubKey returns null when the key is missing, and GetValue then throws.
             RegistryKey hklm = Registry.LocalMachine.OpenSubKey(Advanced.GetRegistryPath("COLS"));
-            uxServerSQL.Text = (string)hklm.GetValue("ServerSQL", "");
+            if (hklm != null)
+                uxServerSQL.Text = (string)hklm.GetValue("ServerSQL", "");
         }
 
         #region tab key modules
@@ -82,7 +82,7 @@ namespace COLSTray
             XmlDocument keysDetails = new XmlDocument();
             keysDetails.LoadXml(keyXml);
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(core);
+            if (Marshal.IsComObject(core)) Marshal.ReleaseComObject(core);
 
             DataTable dt = new DataTable();
             dt.Columns.Add("moduleid", typeof(System.Int32));
@@ -937,7 +937,7 @@ namespace COLSTray
 
                 } while (conf);
 
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(core);
+                if (Marshal.IsComObject(core)) Marshal.ReleaseComObject(core);
                 ConfigureServerLock = false;
 
                 // LoadInstalations touches controls, so from the worker thread it is marshalled to
@@ -1134,7 +1134,7 @@ namespace COLSTray
                     {
                         (core as Interop.DalnerixMLLib.ICOLSCore2).AdminContact = form.AdministratorContactTB.Text;
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(core);
+                    if (Marshal.IsComObject(core)) Marshal.ReleaseComObject(core);
                     this.LoadInstalations();
                 }
             }
@@ -1206,7 +1206,7 @@ namespace COLSTray
                     {
                         (core as Interop.DalnerixMLLib.ICOLSCore2).AdminContact = form.AdministratorContactTB.Text;
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(core);
+                    if (Marshal.IsComObject(core)) Marshal.ReleaseComObject(core);
                     this.LoadInstalations();
 
                 }
@@ -1327,7 +1327,7 @@ namespace COLSTray
                     core.ConfigXml = configxml;
                 }
             }
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(core);
+            if (Marshal.IsComObject(core)) Marshal.ReleaseComObject(core);
             this.LoadInstalations();
         }
 

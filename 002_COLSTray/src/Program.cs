@@ -217,7 +217,7 @@ namespace COLSTray
             t.GetField("text", hidden).SetValue(ni, text);
             // Refreshing the shell icon only while it is added; before that the new text is picked
             // up when the icon is first shown.
-            if ((bool)t.GetField("added", hidden).GetValue(ni))
+            if ((bool)(t.GetField("added", hidden)?.GetValue(ni) ?? false))
                 t.GetMethod("UpdateIcon", hidden).Invoke(ni, new object[] { true });
         }
 

@@ -1,0 +1,10 @@
+namespace COLSTray
+{
+    public enum KeyNipType
+    {
+        NoCheckFirmKey,
+        NoCheckPartnerKey,
+        CheckFirmKey,
+        CheckMultiFirmKey
+    }
+}
