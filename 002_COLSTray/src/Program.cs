@@ -59,7 +59,7 @@ namespace COLSTray
             }
             if (!isRestart)
             {
-                Process[] p = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
+                Process[] p = Array.FindAll(Process.GetProcesses(), IsThisProgram);
                 foreach (Process process in p)
                 {
                     if (process.SessionId == Process.GetCurrentProcess().SessionId)
@@ -112,6 +112,19 @@ namespace COLSTray
                 }
                 catch { }
             }
+        }
+
+        /// <summary>
+        /// A process of this program. Under Mono another copy is named after the runtime
+        /// ("mono-sgen"), so its command line, which names this program's exe, tells it apart.
+        /// </summary>
+        static bool IsThisProgram(Process process)
+        {
+            string name = Process.GetCurrentProcess().ProcessName;
+            if (String.Compare(process.ProcessName, name, true) == 0)
+                return true;
+            string cmdline = "/proc/" + process.Id + "/cmdline";
+            return File.Exists(cmdline) && Array.Exists(File.ReadAllText(cmdline).Split('\0'), arg => String.Compare(Path.GetFileName(arg), name + ".exe", true) == 0);
         }
 
         private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
