@@ -46,6 +46,10 @@ namespace LicenceServer
                 {
                     return;
                 }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
                 using (client)
                 {
                     try
