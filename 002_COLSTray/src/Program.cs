@@ -59,7 +59,7 @@ namespace COLSTray
             }
             if (!isRestart)
             {
-                Process[] p = Array.FindAll(Process.GetProcesses(), IsThisProgram);
+                Process[] p = ThisProgramsProcesses();
                 foreach (Process process in p)
                 {
                     if (process.SessionId == Process.GetCurrentProcess().SessionId)
@@ -115,16 +115,22 @@ namespace COLSTray
         }
 
         /// <summary>
-        /// A process of this program. Under Mono another copy is named after the runtime
-        /// ("mono-sgen"), so its command line, which names this program's exe, tells it apart.
+        /// The processes of this program. Under Mono another copy is named after the runtime
+        /// ("mono-sgen"); its command line starts with the same runtime as this one's and names this
+        /// program's exe.
         /// </summary>
-        static bool IsThisProgram(Process process)
+        static Process[] ThisProgramsProcesses()
         {
-            string name = Process.GetCurrentProcess().ProcessName;
-            if (String.Compare(process.ProcessName, name, true) == 0)
-                return true;
-            string cmdline = "/proc/" + process.Id + "/cmdline";
-            return File.Exists(cmdline) && Array.Exists(File.ReadAllText(cmdline).Split('\0'), arg => String.Compare(Path.GetFileName(arg), name + ".exe", true) == 0);
+            Process current = Process.GetCurrentProcess();
+            string[] self = CommandLine(current.Id);
+            return Array.FindAll(Process.GetProcesses(), process => (String.Compare(process.ProcessName, current.ProcessName, true) == 0)
+                || ((CommandLine(process.Id)[0] == self[0]) && Array.Exists(CommandLine(process.Id), arg => String.Compare(Path.GetFileName(arg), current.ProcessName + ".exe", true) == 0)));
+        }
+
+        static string[] CommandLine(int processId)
+        {
+            string path = "/proc/" + processId + "/cmdline";
+            return File.Exists(path) ? File.ReadAllText(path).Split('\0') : new string[] { "" };
         }
 
         private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
