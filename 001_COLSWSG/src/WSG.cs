@@ -46,7 +46,7 @@ namespace COLSWSG
             catch (System.Web.Services.Protocols.SoapException e)
             {
                 //domyśłny Exception
-                if (string.IsNullOrEmpty(e.Detail.InnerText))
+                if (string.IsNullOrEmpty(e.Detail?.InnerText))
                 {
                     return "err#" + e.Message;
                 }
@@ -81,7 +81,7 @@ namespace COLSWSG
             {
                 
                 //domyśłny Exception
-                if (string.IsNullOrEmpty(e.Detail.InnerText))
+                if (string.IsNullOrEmpty(e.Detail?.InnerText))
                 {
                     return "err#" + e.Message;
                 }
@@ -118,7 +118,7 @@ namespace COLSWSG
             catch (System.Web.Services.Protocols.SoapException e)
             {
                 //domyśłny Exception
-                if (string.IsNullOrEmpty(e.Detail.InnerText))
+                if (string.IsNullOrEmpty(e.Detail?.InnerText))
                 {
                     return "err#" + e.Message;
                 }
