@@ -76,6 +76,14 @@ namespace COLSTray.Tests
             Call(Program, "restartServiceItem_Click", null, EventArgs.Empty);
             Assert.AreEqual("Running", ServiceStatus());
             Assert.IsEmpty(Messages);
+
+            Thread restart = new Thread(() => Call(Program, "restartServiceItem_Click", null, EventArgs.Empty));
+            restart.IsBackground = true;
+            restart.Start();
+            Thread.Sleep(1000);
+            Write("service.xml", "<service status=\"Paused\"/>");
+            Assert.IsTrue(restart.Join(10000), "a restart that finds the service paused ends");
+            Assert.AreEqual("Paused", ServiceStatus());
         }
 
         [Test]

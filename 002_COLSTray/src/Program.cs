@@ -673,7 +673,8 @@ namespace COLSTray
                     string xmlLeases = "";
                     bool retry;
                     // A COM error whose message is exactly "SEMAPHOREINUSE" means the server is
-                    // busy, and the call is repeated at once with no delay or limit.
+                    // busy, and the call is repeated at once with no delay or limit; any other
+                    // COM error goes on to the caller.
                     do
                     {
                         retry = false;
@@ -687,11 +688,14 @@ namespace COLSTray
                             {
                                 retry = true;
                             }
+                            else
+                            {
+                                throw;
+                            }
                         }
                     }
                     while (retry);
                     XmlDocument xmlLease = new XmlDocument();
-                    // Any other COM error leaves xmlLeases empty, and LoadXml then throws.
                     xmlLease.LoadXml(xmlLeases);
                     if (xmlLease.ChildNodes.Count > 0)
                     {
@@ -734,8 +738,7 @@ namespace COLSTray
         {
             COLSCore cls = new COLSCoreClass();
             bool retry;
-            // Same busy-retry rule as in GetHaspUsers; other COM errors are swallowed and the
-            // release is silently dropped.
+            // Same busy-retry rule as in GetHaspUsers; other COM errors go on to the caller.
             do
             {
                 retry = false;
@@ -748,6 +751,10 @@ namespace COLSTray
                     if (coex.Message == "SEMAPHOREINUSE")
                     {
                         retry = true;
+                    }
+                    else
+                    {
+                        throw;
                     }
                 }
             }
@@ -824,9 +831,10 @@ namespace COLSTray
                         {
                             // The form can belong to another thread, so bringing it to the front
                             // is posted to that thread.
+                            Config form = configForm;
                             configForm.BeginInvoke(new Action(() =>
                             {
-                                configForm.BringToFront();
+                                form.BringToFront();
                                 return;
                             }));
                         }
@@ -941,7 +949,7 @@ namespace COLSTray
             {
                 ServiceController sc = new ServiceController("DalnerixML");
                 // Waits through pending states, then starts the service only from Stopped; if it
-                // is already Running again nothing more is done.
+                // is already Running again, or Paused, nothing more is done.
                 while (true)
                 {
                     if ((sc.Status == ServiceControllerStatus.ContinuePending) ||
@@ -957,7 +965,7 @@ namespace COLSTray
                     {
                         break;
                     }
-                    if (sc.Status == ServiceControllerStatus.Running)
+                    if ((sc.Status == ServiceControllerStatus.Running) || (sc.Status == ServiceControllerStatus.Paused))
                     {
                         return;
                     }
