@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -181,6 +182,12 @@ namespace COLSTray.Tests
             StringAssert.Contains("installationId=\"1003\" status=\"unknown\"", Read("status.xml"));
             StringAssert.Contains("adminContact=\"admin@acme.pl\"", Read("service.xml"));
             Assert.IsNotNull(Row((DataTable)Grid("InstalationsDataGridView").DataSource, "KeyNumber", "1003"));
+
+            File.Delete(Path.Combine(State, "status.xml"));
+            OnDialog<AddInstalation>(f => { f.ClientIDTb.Text = "12"; f.ClientKeyNumTb.Text = "1004"; f.ClientPinTb.Text = "78"; Click(Control<Button>(f, "uxDodajBtn")); });
+            Call(config, "AddInstalationBtn_Click", null, EventArgs.Empty);
+            StringAssert.Contains("installationId=\"1004\"", Read("config.xml"));
+            Assert.AreEqual("<installations><installation installationId=\"1004\" status=\"unknown\" /></installations>", Read("status.xml"), "with no status yet");
         }
 
         [Test]
@@ -201,6 +208,11 @@ namespace COLSTray.Tests
             Call(config, "EditInstalationBtn_Click", null, EventArgs.Empty);
             StringAssert.Contains("clientId=\"12\" pin=\"99\" installationId=\"1002\"", Read("config.xml"));
             StringAssert.Contains("installationId=\"1002\" status=\"unknown\"", Read("status.xml"));
+
+            Write("status.xml", "<installations><installation installationId=\"1001\" status=\"\"/></installations>");
+            OnDialog<AddInstalation>(f => { f.ClientPinTb.Text = "55"; Click(Control<Button>(f, "uxDodajBtn")); });
+            Call(config, "EditInstalationBtn_Click", null, EventArgs.Empty);
+            StringAssert.Contains("clientId=\"12\" pin=\"55\" installationId=\"1002\"", Read("config.xml"), "a key with no status is saved too");
         }
 
         [Test]

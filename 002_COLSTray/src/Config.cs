@@ -30,6 +30,8 @@ namespace COLSTray
         private DataTable LeaseModules = null;
         private CultureInfo provider = CultureInfo.InvariantCulture;
         private string lastSelectedKey = "";
+        private Image timeModuleExpiredIcon = Resources.Slblad16;
+        private Image noIcon = new Bitmap(1, 1);
 
         #endregion //private fields
 
@@ -129,11 +131,11 @@ namespace COLSTray
                     if (total == 0)
                     {
                         iconTimeModuleExpiredV = true;
-                        row["iconTimeModuleExpired"] = Resources.Slblad16;
+                        row["iconTimeModuleExpired"] = timeModuleExpiredIcon;
                     }
                     else
                     {
-                        row["iconTimeModuleExpired"] = new Bitmap(1, 1);
+                        row["iconTimeModuleExpired"] = noIcon;
                     }
                     row["options"] = options;
 
@@ -260,6 +262,8 @@ namespace COLSTray
             int total = 0;
             try
             {
+                total = (int)KeyModulesDataGridView.Rows[e.RowIndex].Cells["total"].Value;
+
                 string date = KeyModulesDataGridView.Rows[e.RowIndex].Cells["date"].Value.ToString();
                 if (!string.IsNullOrEmpty(date))
                 {
@@ -267,8 +271,6 @@ namespace COLSTray
                 }
 
                 string moduleid = KeyModulesDataGridView.Rows[e.RowIndex].Cells["moduleid"].Value.ToString();
-
-                total = (int)KeyModulesDataGridView.Rows[e.RowIndex].Cells["total"].Value;
 
                 if (moduleid == "14")
                 {
@@ -658,13 +660,14 @@ namespace COLSTray
 
                 dt.Rows.Add(row);
             }
+            if (Marshal.IsComObject(core)) Marshal.ReleaseComObject(core);
 
             InstalationsDataGridView.AutoGenerateColumns = false;
+            AddInstalationBtn.Visible = !isOffline;
+            EditInstalationBtn.Visible = !isOffline;
+            DeleteInstalationBtn.Visible = !isOffline;
             if (isOffline)
             {
-                AddInstalationBtn.Visible = false;
-                EditInstalationBtn.Visible = false;
-                DeleteInstalationBtn.Visible = false;
                 uxAktualizacjaTelefoniczna.Visible = false;
                 uxAktualizujModuly.Visible = false;
                 statusInfo.Visible = false;
@@ -1094,6 +1097,8 @@ namespace COLSTray
 
                 XmlDocument istatus = new XmlDocument();
                 string statusXml = (core as Interop.DalnerixMLLib.ICOLSCore2).StatusXml.Trim();
+                if (string.IsNullOrEmpty(statusXml))
+                    statusXml = "<installations/>";
                 istatus.LoadXml(statusXml);
                 XmlNode node2 = istatus.SelectSingleNode("/installations/installation[@installationId='" + installationNum + "']");
                 if(node2!=null && node2.Attributes["status"].Value=="")
@@ -1121,7 +1126,8 @@ namespace COLSTray
                     node1.Attributes["installationId"].Value = form.ClientKeyNum;
 
                     //kasujemy status:
-                    node2.Attributes["status"].Value = "unknown";
+                    if (node2 != null)
+                        node2.Attributes["status"].Value = "unknown";
 
                     installations.PreserveWhitespace = false;
                     core.ConfigXml = installations.OuterXml.Trim();
@@ -1165,6 +1171,8 @@ namespace COLSTray
 
                     XmlDocument istatus = new XmlDocument();
                     string statusXml = (core as Interop.DalnerixMLLib.ICOLSCore2).StatusXml.Trim();
+                    if (string.IsNullOrEmpty(statusXml))
+                        statusXml = "<installations/>";
                     istatus.LoadXml(statusXml);
                     // A status left over from an earlier installation with the same number is
                     // reset rather than duplicated.
@@ -1180,8 +1188,6 @@ namespace COLSTray
                         addAttribute(installationStatusNode, "installationId", form.ClientKeyNumTb.Text);
                         addAttribute(installationStatusNode, "status", "unknown");
 
-                        // The status XML is expected to have a root element. An empty StatusXml
-                        // fails at LoadXml above.
                         istatus.FirstChild.AppendChild(installationStatusNode);
                     }
 
@@ -1523,6 +1529,8 @@ namespace COLSTray
                 {
                     if (ex.Message == "SEMAPHOREINUSE")
                         repeat = true;
+                    else
+                        throw;
                 }
             } while (repeat);
 
@@ -1736,8 +1744,8 @@ namespace COLSTray
         }
 
         /// <summary>
-        /// Ctrl+F5 and Ctrl+F6 act only when their buttons are visible on tab 3. Insert and Delete
-        /// act only on tab 3. A plain F5 reloads any tab.
+        /// Ctrl+F5, Ctrl+F6, Insert and Delete act only when their buttons are visible on tab 3. A
+        /// plain F5 reloads any tab.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -1751,12 +1759,12 @@ namespace COLSTray
                 this.button2_Click(null, null);
                 return true;
             }
-            else if (keyData == Keys.Insert && tabControl1.SelectedTab == tabPage3)
+            else if (keyData == Keys.Insert && tabControl1.SelectedTab == tabPage3 && AddInstalationBtn.Visible)
             {
                 this.AddInstalationBtn_Click(null, null);
                 return true;
             }
-            else if (keyData == Keys.Delete && tabControl1.SelectedTab == tabPage3)
+            else if (keyData == Keys.Delete && tabControl1.SelectedTab == tabPage3 && DeleteInstalationBtn.Visible)
             {
                 this.DeleteInstalationBtn_Click(null, null);
                 return true;

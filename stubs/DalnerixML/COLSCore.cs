@@ -127,7 +127,7 @@ namespace Interop.DalnerixMLLib
 
         public string StatusXml
         {
-            get { return Load("status.xml", "installations").DocumentElement.OuterXml; }
+            get { return File.Exists(FilePath("status.xml")) ? File.ReadAllText(FilePath("status.xml")) : ""; }
             set { File.WriteAllText(FilePath("status.xml"), value); }
         }
 
