@@ -14,7 +14,7 @@ namespace COLSWSG
     {
         static bool init = false;
 
-        private void Somewhere()
+        private void InitSecurity()
         {
             if (!init)
             {
@@ -35,7 +35,7 @@ namespace COLSWSG
         {
             try
             {
-                Somewhere();
+                InitSecurity();
                 using (LS.Licences lic = new LS.Licences())
                 {
                     this.ProxySettings(lic);
@@ -69,7 +69,7 @@ namespace COLSWSG
         {
             try
             {
-                Somewhere();
+                InitSecurity();
                 using (LS.Licences lic = new LS.Licences())
                 {
                     this.ProxySettings(lic);
@@ -106,7 +106,7 @@ namespace COLSWSG
         {
             try
             {
-                Somewhere();
+                InitSecurity();
                 using (LS.Licences lic = new LS.Licences())
                 {
                     this.ProxySettings(lic);
@@ -133,7 +133,7 @@ namespace COLSWSG
             }
         }
 
-        private void ProxySettings(LS.Licences ol)
+        private void ProxySettings(LS.Licences lic)
         {
             RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\CDN\COLS");
             if (regKey == null)
@@ -143,21 +143,21 @@ namespace COLSWSG
             string proxyServer = (string)regKey.GetValue("ProxyServerAdress", "");
             int port = (int)regKey.GetValue("ProxyPort", 0);
             string userName = (string)regKey.GetValue("ProxyUserName", "");
-            byte[] encryptedPassword = (byte[])regKey.GetValue("ProxyPassword", null) as byte[];
+            byte[] encryptedPassword = (byte[])regKey.GetValue("ProxyPassword", null);
             string password = "";
             if (encryptedPassword != null)
             {
                 password = this.Decrypt(encryptedPassword);
             }
-            bool useAuthentication = (int)regKey.GetValue("UseProxyAuthentication", 0) != 0 ? true : false;
+            bool useAuthentication = (int)regKey.GetValue("UseProxyAuthentication", 0) != 0;
             if ((int)regKey.GetValue("UseProxyServer", 0) != 0)
             {
                 WebProxy px = new WebProxy(proxyServer, port);
-                if (useAuthentication == true)
+                if (useAuthentication)
                 {
                     px.Credentials = new NetworkCredential(userName, password);
                 }
-                ol.Proxy = px;
+                lic.Proxy = px;
             }
             regKey.Close();
         }
