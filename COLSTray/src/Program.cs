@@ -34,7 +34,7 @@ namespace COLSTray
 
         static ProgrammKeyIfno pki = null;
 
-        static object confgFormLock = new object();
+        static object configFormLock = new object();
         static Config configForm = null;
         static int configFormTabPageIndex = -1;
 
@@ -318,7 +318,7 @@ namespace COLSTray
                 }
                 // The configuration window mirrors the tray icon; the lock keeps it from being
                 // closed or replaced while its icon is set.
-                lock (confgFormLock)
+                lock (configFormLock)
                 {
                     if ((configForm != null) && (ni != null))
                     {
@@ -417,7 +417,7 @@ namespace COLSTray
                 COLSCoreClass cls = new COLSCoreClass();
                 // A key number of zero means no physical key is attached, so programming is
                 // refused with that message.
-                int keyNum = (int)cls.PhysicalHaspKeyNumber;
+                int keyNum = cls.PhysicalHaspKeyNumber;
                 if (keyNum == 0)
                 {
                     throw new ApplicationException(_rm.GetString("HASPNotConnectedToComputer"));
@@ -428,7 +428,6 @@ namespace COLSTray
                 ProgrammHASP.RestartServiceDelegate restart = () =>
                 {
                     restartServiceItem_Click(null, null);
-                    return;
                 };
 
                 ProgrammHASP.Programm(keyNum, user, restart, _rm);
@@ -493,7 +492,7 @@ namespace COLSTray
 
         static void CloseConfigForm()
         {
-            lock (confgFormLock)
+            lock (configFormLock)
             {
                 if (configForm != null)
                 {
@@ -509,7 +508,6 @@ namespace COLSTray
                             configForm.BeginInvoke(new Action(() =>
                             {
                                 c.Close();
-                                return;
                             }));
                         }
                         else
@@ -570,7 +568,6 @@ namespace COLSTray
                 ProgrammHASP.ProgrammFromFile(pki.HaspFileName, () =>
                 {
                     restartServiceItem_Click(null, null);
-                    return;
                 }, _rm);
             }
             catch (Exception ex)
@@ -663,59 +660,50 @@ namespace COLSTray
             }
             COLSCore colsCore = new COLSCoreClass();
 
-            Guid dummy;
-            dummy = new Guid();
-            dummy.ToString();
+            string xmlLeases = "";
+            bool retry;
+            // A COM error whose message is exactly "SEMAPHOREINUSE" means the server is
+            // busy, and the call is repeated at once with no delay or limit; any other
+            // COM error goes on to the caller.
+            do
             {
-                Guid dummy2 = new Guid();
-                dummy2.ToString();
+                retry = false;
+                try
                 {
-                    string xmlLeases = "";
-                    bool retry;
-                    // A COM error whose message is exactly "SEMAPHOREINUSE" means the server is
-                    // busy, and the call is repeated at once with no delay or limit; any other
-                    // COM error goes on to the caller.
-                    do
+                    xmlLeases = colsCore.Leases("session::" + keyNum);
+                }
+                catch (System.Runtime.InteropServices.COMException coex)
+                {
+                    if (coex.Message == "SEMAPHOREINUSE")
                     {
-                        retry = false;
-                        try
-                        {
-                            xmlLeases = colsCore.Leases("session::" + keyNum);
-                        }
-                        catch (System.Runtime.InteropServices.COMException coex)
-                        {
-                            if (coex.Message == "SEMAPHOREINUSE")
-                            {
-                                retry = true;
-                            }
-                            else
-                            {
-                                throw;
-                            }
-                        }
+                        retry = true;
                     }
-                    while (retry);
-                    XmlDocument xmlLease = new XmlDocument();
-                    xmlLease.LoadXml(xmlLeases);
-                    if (xmlLease.ChildNodes.Count > 0)
+                    else
                     {
-                        foreach (XmlNode xmlNode in xmlLease.ChildNodes[0].ChildNodes)
-                        {
-                            string sessionname = xmlNode.Attributes["sessionName"].Value.ToString();
-                            // Session names look like "user::rest"; only the part before "::" is
-                            // shown. A name starting with "::" is kept whole because idx is then
-                            // zero.
-                            int idx = sessionname.IndexOf("::");
-                            if (idx > 0)
-                            {
-                                sessionname = sessionname.Substring(0, idx);
-                            }
-                            // Leases with device equal to "1" are skipped, and only the first
-                            // session seen for each shortened user name is kept.
-                            if ((xmlNode.Attributes["device"].Value.ToString() != "1") && (!dictUser.ContainsKey(sessionname)))
-                                dictUser.Add(sessionname, xmlNode.Attributes["sessionName"].Value.ToString());
-                        }
+                        throw;
                     }
+                }
+            }
+            while (retry);
+            XmlDocument xmlLease = new XmlDocument();
+            xmlLease.LoadXml(xmlLeases);
+            if (xmlLease.ChildNodes.Count > 0)
+            {
+                foreach (XmlNode xmlNode in xmlLease.ChildNodes[0].ChildNodes)
+                {
+                    string sessionname = xmlNode.Attributes["sessionName"].Value;
+                    // Session names look like "user::rest"; only the part before "::" is
+                    // shown. A name starting with "::" is kept whole because idx is then
+                    // zero.
+                    int idx = sessionname.IndexOf("::");
+                    if (idx > 0)
+                    {
+                        sessionname = sessionname.Substring(0, idx);
+                    }
+                    // Leases with device equal to "1" are skipped, and only the first
+                    // session seen for each shortened user name is kept.
+                    if ((xmlNode.Attributes["device"].Value != "1") && (!dictUser.ContainsKey(sessionname)))
+                        dictUser.Add(sessionname, xmlNode.Attributes["sessionName"].Value);
                 }
             }
             
@@ -805,9 +793,9 @@ namespace COLSTray
         {
             COLSCore core = new COLSCoreClass();
             // The key number is read before taking the lock so the COM call does not block other
-            // threads waiting on confgFormLock.
-            int keyNumber = (int)core.PhysicalHaspKeyNumber;
-            lock (confgFormLock)
+            // threads waiting on configFormLock.
+            int keyNumber = core.PhysicalHaspKeyNumber;
+            lock (configFormLock)
             {
                 if (configForm != null)
                 {
@@ -835,7 +823,6 @@ namespace COLSTray
                             configForm.BeginInvoke(new Action(() =>
                             {
                                 form.BringToFront();
-                                return;
                             }));
                         }
                         else
@@ -876,7 +863,7 @@ namespace COLSTray
 
         static void ConfigForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            lock (confgFormLock)
+            lock (configFormLock)
             {
                 Config c = sender as Config;
                 if (c != null)
