@@ -68,7 +68,7 @@ namespace COLSTray
 			this.uxDodajBtn.Name = "uxDodajBtn";
 			this.toolTip1.SetToolTip(this.uxDodajBtn, resources.GetString("uxDodajBtn.ToolTip"));
 			this.uxDodajBtn.UseVisualStyleBackColor = true;
-			this.uxDodajBtn.Click += new System.EventHandler(this.button2_Click);
+			this.uxDodajBtn.Click += new System.EventHandler(this.uxDodajBtn_Click);
 			// 
 			// label1
 			// 

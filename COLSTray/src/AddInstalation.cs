@@ -89,7 +89,7 @@ namespace COLSTray
 		}
 
 
-		private void button2_Click( object sender, EventArgs e )
+		private void uxDodajBtn_Click( object sender, EventArgs e )
 		{
 			if ( ( !isNum( ClientIDTb.Text ) ) || ( !isNum( ClientKeyNumTb.Text ) ) || ( !isNum( ClientPinTb.Text ) ) )
 				MessageBox.Show( this, _rm.GetString( "IncorrectFormatIDPIN" ) );
@@ -149,7 +149,7 @@ namespace COLSTray
 			// Enter applies the same gate as the Save button's enabled state before running the
 			// Save checks.
 			if ( ( e.KeyCode == Keys.Return ) && ( ClientIDTb.Text.Length > 0 ) && ( ClientKeyNumTb.Text.Length > 0 ) && ( ClientPinTb.Text.Length > 0 ) && ValidateMail() )
-				button2_Click( null, null );
+				uxDodajBtn_Click( null, null );
 		}
 
 		private void ClientKeyNumTb_Validating( object sender, System.ComponentModel.CancelEventArgs e )
