@@ -294,7 +294,7 @@ namespace COLSTray.Tests
                 f => { token = Control<TextBox>(f, "uxTKey").Text; Click(Control<Button>(f, "uxOkBtn")); },
                 f => { Control<TextBox>(f, "uxCode").Text = "123-456"; Click(Control<Button>(f, "uxOkBtn")); },
                 f => { staysOpen = f.Visible; Click(Control<Button>(f, "uxCancelBtn")); });
-            Call(config, "button2_Click", null, EventArgs.Empty);
+            Call(config, "uxAktualizacjaTelefoniczna_Click", null, EventArgs.Empty);
             Assert.AreEqual("TK-1", token);
             Assert.AreEqual(new[] { "Give the activation code.", "The activation code 123-456 does not match the token TK-1" }, Messages);
             Assert.IsTrue(staysOpen);

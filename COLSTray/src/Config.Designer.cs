@@ -475,7 +475,7 @@ namespace COLSTray
             this.toolTip1.SetToolTip(this.uxAktualizacjaTelefoniczna, resources.GetString("uxAktualizacjaTelefoniczna.ToolTip"));
             this.ballonTooltip.SetToolTip(this.uxAktualizacjaTelefoniczna, resources.GetString("uxAktualizacjaTelefoniczna.ToolTip1"));
             this.uxAktualizacjaTelefoniczna.UseVisualStyleBackColor = true;
-            this.uxAktualizacjaTelefoniczna.Click += new System.EventHandler(this.button2_Click);
+            this.uxAktualizacjaTelefoniczna.Click += new System.EventHandler(this.uxAktualizacjaTelefoniczna_Click);
             // 
             // statusInfo
             // 

@@ -26,7 +26,7 @@ namespace COLSTray
         private DataTable InstalationsDataGridView_DataSource = null;
         private Thread configureServerThread = null;
         private bool ConfigureServerLock = false;
-        private string serviceFieVersion = "";
+        private string serviceFileVersion = "";
         private DataTable LeaseModules = null;
         private CultureInfo provider = CultureInfo.InvariantCulture;
         private string lastSelectedKey = "";
@@ -49,10 +49,10 @@ namespace COLSTray
                 // The service version is optional in the title. Any failure to read dalnerixml.exe
                 // leaves the suffix empty.
                 FileVersionInfo serviceInfo = FileVersionInfo.GetVersionInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "dalnerixml.exe"));
-                this.serviceFieVersion = ", " + _rm.GetString("VersionOfService") + " : " + serviceInfo.FileVersion;
+                this.serviceFileVersion = ", " + _rm.GetString("VersionOfService") + " : " + serviceInfo.FileVersion;
             }
             catch { }
-            this.Text = this.Text + this.serviceFieVersion;
+            this.Text = this.Text + this.serviceFileVersion;
             
             InstalationsDataGridView.AutoGenerateColumns = false;
             KeyModulesDataGridView.AutoGenerateColumns = false;
@@ -81,8 +81,8 @@ namespace COLSTray
 
             string keyXml = core.Licenses(uxSelectKeyCB.SelectedValue == null ? "" : uxSelectKeyCB.SelectedValue.ToString());
 
-            XmlDocument keysDetails = new XmlDocument();
-            keysDetails.LoadXml(keyXml);
+            XmlDocument licenses = new XmlDocument();
+            licenses.LoadXml(keyXml);
 
             if (Marshal.IsComObject(core)) Marshal.ReleaseComObject(core);
 
@@ -95,7 +95,7 @@ namespace COLSTray
             dt.Columns.Add("date", typeof(System.String));
             dt.Columns.Add("isDeviceModule", typeof(System.Int32));
             dt.Columns.Add("iconTimeModuleExpired", typeof(System.Drawing.Image));
-            if (keysDetails.ChildNodes.Count == 0)
+            if (licenses.ChildNodes.Count == 0)
             {
                 KeyModulesDataGridView.AutoGenerateColumns = false;
                 KeyModulesDataGridView.DataSource = dt;
@@ -104,7 +104,7 @@ namespace COLSTray
 
             bool iconTimeModuleExpiredV = false;
 
-            foreach (XmlNode moduleNode in keysDetails.ChildNodes[0].ChildNodes)
+            foreach (XmlNode moduleNode in licenses.ChildNodes[0].ChildNodes)
             {
                 DataRow row = dt.NewRow();
                 row["moduleid"] = GetModuleId(moduleNode.Attributes["module"].Value);
@@ -162,7 +162,7 @@ namespace COLSTray
                         dt.Rows.Add(row);
                 }
             }
-            ChangeModuleNamesHR(dt, keysDetails);
+            ChangeModuleNamesHR(dt, licenses);
             KeyModulesDataGridView.AutoGenerateColumns = false;
             KeyModulesDataGridView.DataSource = dt;
             KeyModulesDataGridView.Refresh();
@@ -178,12 +178,12 @@ namespace COLSTray
         private void ChangeModuleNamesHR(DataTable dt, XmlDocument lic)
         {
             // This stays true only while the licence has no module in 40..72 other than 42, 44 and
-            // 56. Only then are 42 and 44 renamed; 56 is renamed whenever any of the three flags
-            // is set.
-            bool flag = true;
-            bool flag1 = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            // 56. Only then are 42 and 44 renamed; 56 is renamed whenever the licence lists 5601,
+            // 5602 or 5603.
+            bool noOtherHrModule = true;
+            bool has5602 = false;
+            bool has5601 = false;
+            bool has5603 = false;
 
             string suffix = "";
             foreach(XmlNode moduleNode in lic.ChildNodes[0].ChildNodes)
@@ -195,31 +195,31 @@ namespace COLSTray
                 {
                     if((int)moduleid == 5601)
                     {
-                        flag2 = true;
+                        has5601 = true;
                     }
                     else if((int)moduleid == 5602)
                     {
-                        flag1 = true;
+                        has5602 = true;
                     }
                     else if((int)moduleid == 5603)
                     {
-                        flag3 = true;
+                        has5603 = true;
                     }
                     else if((int)moduleid >= 40 && (int)moduleid <= 72 && (int)moduleid!=42 && (int)moduleid != 44 && (int)moduleid != 56)
                     {
-                        flag = false;
+                        noOtherHrModule = false;
                     }
                 }
             }
 
-            if(flag2)
+            if(has5601)
                 suffix = "X";
-            else if(flag1)
+            else if(has5602)
                 suffix = "A";
-            else if(flag3)
+            else if(has5603)
                 suffix = "E";
 
-            if(flag1 || flag2 || flag3)
+            if(has5602 || has5601 || has5603)
             {
                 for(int i = 0; i < dt.Rows.Count;i++)
                 {
@@ -229,11 +229,11 @@ namespace COLSTray
                         {
                             dt.Rows[i]["module"] = ModuleNames.ResourceManager.GetString("FAS56" + suffix);
                         }
-                        else if((int)dt.Rows[i]["moduleid"]==42 & flag)
+                        else if((int)dt.Rows[i]["moduleid"]==42 & noOtherHrModule)
                         {
                             dt.Rows[i]["module"] = ModuleNames.ResourceManager.GetString("FAS42" + suffix);
                         }
-                        else if((int)dt.Rows[i]["moduleid"] == 44 & flag)
+                        else if((int)dt.Rows[i]["moduleid"] == 44 & noOtherHrModule)
                         {
                             dt.Rows[i]["module"] = ModuleNames.ResourceManager.GetString("FAS44" + suffix);
                         }
@@ -467,16 +467,16 @@ namespace COLSTray
 
                     // Key details are matched by installationId parsed as a long. A non-numeric id
                     // becomes 0 and is looked up as kn='0'.
-                    XmlNode niks = keysDetails.FirstChild.SelectSingleNode("key[@kn='" + keyNum.ToString() + "']");
+                    XmlNode keyNode = keysDetails.FirstChild.SelectSingleNode("key[@kn='" + keyNum.ToString() + "']");
 
                     KeyNipType keyNipType = KeyNipType.NoCheckFirmKey;
 
                     row["TimeLeft"] = "";
-                    if (niks != null)
+                    if (keyNode != null)
                     {
-                        row["UserName"] = niks.Attributes["UserName"].Value;
-                        row["ExpirationDate"] = FromClarionDate(int.Parse(niks.Attributes["ApplicationDate"].Value));
-                        row["DealerDate"] = FromClarionDate(int.Parse(niks.Attributes["DealerDate"].Value));
+                        row["UserName"] = keyNode.Attributes["UserName"].Value;
+                        row["ExpirationDate"] = FromClarionDate(int.Parse(keyNode.Attributes["ApplicationDate"].Value));
+                        row["DealerDate"] = FromClarionDate(int.Parse(keyNode.Attributes["DealerDate"].Value));
                         if (string.IsNullOrEmpty(row["DealerDate"].ToString()) == true)
                         {
                             row["DealerDate"] = _rm.GetString("KeyTimeUnlimited");
@@ -486,9 +486,9 @@ namespace COLSTray
                             // Options bit 2 marks a dealer date that really applies. Without it
                             // the date is shown as unlimited even when one is set. A date 3 days
                             // away or less records this key for the warning balloon.
-                            if ((int.Parse(niks.Attributes["Options"].Value) & 2) == 2) //wartosc dołączona w kluczu
+                            if ((int.Parse(keyNode.Attributes["Options"].Value) & 2) == 2) //wartosc dołączona w kluczu
                             {
-                                if ((FromClarionDateToDt(int.Parse(niks.Attributes["DealerDate"].Value)) - DateTime.Now).TotalDays <= 3)
+                                if ((FromClarionDateToDt(int.Parse(keyNode.Attributes["DealerDate"].Value)) - DateTime.Now).TotalDays <= 3)
                                 {
                                     dealerDateFail = keyN;
                                 }
@@ -501,8 +501,8 @@ namespace COLSTray
 
                         }
 
-                        int nipcount = int.Parse(niks.Attributes["KeyNipValuesCount"].Value);
-                        int options = int.Parse(niks.Attributes["Options"].Value);
+                        int nipcount = int.Parse(keyNode.Attributes["KeyNipValuesCount"].Value);
+                        int options = int.Parse(keyNode.Attributes["Options"].Value);
                         // Bit 1 takes precedence over bits 8 and 16. A CheckFirmKey becomes
                         // CheckMultiFirmKey when more than one NIP value is stored; only that type
                         // shows the NIP list.
@@ -521,7 +521,7 @@ namespace COLSTray
                         }
 
                         int totalHoursLeft = 0;
-                        row["TimeLeft"] = FormatTimeLeft(niks.Attributes["TimeLeft"].Value, out totalHoursLeft);
+                        row["TimeLeft"] = FormatTimeLeft(keyNode.Attributes["TimeLeft"].Value, out totalHoursLeft);
 
                         // The activation balloon is offered only for named keys with less than 2
                         // hours left, for example "0 01:59".
@@ -542,12 +542,12 @@ namespace COLSTray
                     row["State"] = FormatStatus(opState, status);
                     row["installationGuid"] = inst.Attributes["installationGuid"].Value;
 
-                    if (niks != null)
+                    if (keyNode != null)
                     {
                         // An offline key forces the row to "Connected" and suppresses the
                         // activation balloon. Further down it also hides every add, edit, delete
                         // and refresh control.
-                        if (niks.Attributes["IsOffline"].Value == "1")
+                        if (keyNode.Attributes["IsOffline"].Value == "1")
                         {
                             isOffline = true;
                             row["State"] = _rm.GetString("Connected");
@@ -810,8 +810,7 @@ namespace COLSTray
                     int no = status.LastIndexOf('|');
                     if (no > -1)
                     {
-                        string fmt = null;
-                        fmt = _rm.GetString(status.Substring(0, no));
+                        string fmt = _rm.GetString(status.Substring(0, no));
                         if (!string.IsNullOrEmpty(fmt))
                             status = fmt + status.Substring(no);
                     }
@@ -865,7 +864,6 @@ namespace COLSTray
         {
             List<KeyItem> res = new List<KeyItem>();
             XmlDocument keysDetails = new XmlDocument();
-            keysDetails = new XmlDocument();
             keysDetails.LoadXml(core.KeysDetails());
             if (keysDetails.ChildNodes.Count > 0)
             {
@@ -1176,7 +1174,7 @@ namespace COLSTray
                     istatus.LoadXml(statusXml);
                     // A status left over from an earlier installation with the same number is
                     // reset rather than duplicated.
-                    XmlNode istatusnode = (XmlNode)istatus.SelectSingleNode("/installations/installation[@installationId='" + form.ClientKeyNumTb.Text + "']");
+                    XmlNode istatusnode = istatus.SelectSingleNode("/installations/installation[@installationId='" + form.ClientKeyNumTb.Text + "']");
                     if (istatusnode != null)
                     {
                         //kasujemy status if any. to znaczy ze ktos wczesniej wpisał numer z istatsuem gdzies i nie doszło do usunięcia istatsu.
@@ -1184,14 +1182,14 @@ namespace COLSTray
                     }
                     else
                     {
-                        XmlElement installationStatusNode = (XmlElement)istatus.CreateElement("installation");
+                        XmlElement installationStatusNode = istatus.CreateElement("installation");
                         addAttribute(installationStatusNode, "installationId", form.ClientKeyNumTb.Text);
                         addAttribute(installationStatusNode, "status", "unknown");
 
                         istatus.FirstChild.AppendChild(installationStatusNode);
                     }
 
-                    XmlElement newinstallation = (XmlElement)installations.CreateElement("installation");
+                    XmlElement newinstallation = installations.CreateElement("installation");
                     addAttribute(newinstallation, "clientId", form.ClientIDTb.Text);
                     addAttribute(newinstallation, "pin", form.ClientPinTb.Text);
                     addAttribute(newinstallation, "installationId", form.ClientKeyNumTb.Text);
@@ -1281,7 +1279,7 @@ namespace COLSTray
                 {
                     // The third argument is 0 for a normal delete. The retry block below passes 1
                     // after the user agrees, or without asking when the error is "50000".
-                    core.DeleteInstalation((int)clientId, (int)pin, 0, keyNum, deleteInstalationGuid, out errorMsg);
+                    core.DeleteInstalation(clientId, pin, 0, keyNum, deleteInstalationGuid, out errorMsg);
                 }
                 catch (COMException ex)
                 {
@@ -1317,7 +1315,7 @@ namespace COLSTray
                         back = false;
                         try
                         {
-                            core.DeleteInstalation((int)clientId, (int)pin, 1, keyNum, deleteInstalationGuid, out errorMsg);
+                            core.DeleteInstalation(clientId, pin, 1, keyNum, deleteInstalationGuid, out errorMsg);
                         }
                         catch (COMException ex)
                         {
@@ -1337,7 +1335,7 @@ namespace COLSTray
             this.LoadInstalations();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void uxAktualizacjaTelefoniczna_Click(object sender, EventArgs e)
         {
             using (Verify form = new Verify(_rm))
             {
@@ -1444,24 +1442,24 @@ namespace COLSTray
             LeaseModules.Columns.Add("OutDate", typeof(System.Boolean));
 
 
-            XmlDocument keysDetails = new XmlDocument();
-            keysDetails.LoadXml(xmlData);
+            XmlDocument leases = new XmlDocument();
+            leases.LoadXml(xmlData);
 
             int id = 1;
 
-            foreach (XmlNode sesssion in keysDetails.FirstChild.ChildNodes)
+            foreach (XmlNode session in leases.FirstChild.ChildNodes)
             {
-                foreach (XmlNode node in sesssion.FirstChild.ChildNodes)
+                foreach (XmlNode node in session.FirstChild.ChildNodes)
                 {
                     DataRow row = LeaseModules.NewRow();
                     row["Id"] = id;
-                    row["sessionName"] = sesssion.Attributes["sessionName"].Value;
-                    row["moduleid"] = GetModuleId(sesssion.Attributes["module"].Value);
-                    row["module"] = GetModuleName(sesssion.Attributes["module"].Value, true);
+                    row["sessionName"] = session.Attributes["sessionName"].Value;
+                    row["moduleid"] = GetModuleId(session.Attributes["module"].Value);
+                    row["module"] = GetModuleName(session.Attributes["module"].Value, true);
                     string descr = "";
-                    if (modules.ContainsKey(sesssion.Attributes["module"].Value))
+                    if (modules.ContainsKey(session.Attributes["module"].Value))
                     {
-                        descr = modules[sesssion.Attributes["module"].Value];
+                        descr = modules[session.Attributes["module"].Value];
                     }
 
                     if (!string.IsNullOrEmpty(descr))
@@ -1469,27 +1467,27 @@ namespace COLSTray
                         row["module"] = descr;
                     }
 
-                    row["number"] = sesssion.Attributes["number"].Value;
-                    if (int.Parse(sesssion.Attributes["hasp"].Value) != 0)
+                    row["number"] = session.Attributes["number"].Value;
+                    if (int.Parse(session.Attributes["hasp"].Value) != 0)
                         row["hasp"] = "HASP";
                     else
                         row["hasp"] = "Wirtualny";
                     int ls = 0;
-                    int.TryParse(node.Attributes["lastseenSeconds"].Value.ToString(), out ls);
-                    row["lastseenSeconds"] = (object)ls;
+                    int.TryParse(node.Attributes["lastseenSeconds"].Value, out ls);
+                    row["lastseenSeconds"] = ls;
                     row["session"] = node.Attributes["session"].Value;
 
                     bool ed = false;
                     // Device sessions are never marked expired, and their last-seen time is forced
                     // to 0. Only ordinary sessions are compared against idleTime.
-                    if (sesssion.Attributes["device"].Value == "1")
+                    if (session.Attributes["device"].Value == "1")
                     {
                         row["lastseenSeconds"] = 0;
-                        row["user"] = sesssion.Attributes["sessionName"].Value;
+                        row["user"] = session.Attributes["sessionName"].Value;
                     }
                     else
                     {
-                        row["user"] = sesssion.Attributes["sessionName"].Value + " {" + node.Attributes["session"].Value + "} (" + node.Attributes["lastseenSeconds"].Value + ")";
+                        row["user"] = session.Attributes["sessionName"].Value + " {" + node.Attributes["session"].Value + "} (" + node.Attributes["lastseenSeconds"].Value + ")";
 
                         // The comparison is strict. With idleTime 300, a holder last seen 300
                         // seconds ago stays current and one seen 301 seconds ago is expired.
@@ -1756,7 +1754,7 @@ namespace COLSTray
             }
             else if (keyData == (Keys.Control | Keys.F6) && tabControl1.SelectedTab == tabPage3 && uxAktualizacjaTelefoniczna.Visible)
             {
-                this.button2_Click(null, null);
+                this.uxAktualizacjaTelefoniczna_Click(null, null);
                 return true;
             }
             else if (keyData == Keys.Insert && tabControl1.SelectedTab == tabPage3 && AddInstalationBtn.Visible)
@@ -1802,8 +1800,8 @@ namespace COLSTray
                 {
                     Program.stopServiceItem_Click(null, EventArgs.Empty);
                     this.Close();
-                    string ADMpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                    Process.Start(new ProcessStartInfo(Path.Combine(ADMpath, "rejestr.bat")) { WorkingDirectory = ADMpath });
+                    string appPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                    Process.Start(new ProcessStartInfo(Path.Combine(appPath, "rejestr.bat")) { WorkingDirectory = appPath });
                 }
             }
         }
