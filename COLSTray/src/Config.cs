@@ -102,7 +102,7 @@ namespace COLSTray
                 return;
             }
 
-            bool iconTimeModuleExpiredV = false;
+            bool iconTimeModuleExpiredVisible = false;
 
             foreach (XmlNode moduleNode in licenses.ChildNodes[0].ChildNodes)
             {
@@ -130,7 +130,7 @@ namespace COLSTray
                     // image column does not draw the grid's missing-image placeholder.
                     if (total == 0)
                     {
-                        iconTimeModuleExpiredV = true;
+                        iconTimeModuleExpiredVisible = true;
                         row["iconTimeModuleExpired"] = timeModuleExpiredIcon;
                     }
                     else
@@ -166,7 +166,7 @@ namespace COLSTray
             KeyModulesDataGridView.AutoGenerateColumns = false;
             KeyModulesDataGridView.DataSource = dt;
             KeyModulesDataGridView.Refresh();
-            iconTimeModuleExpired.Visible = iconTimeModuleExpiredV;
+            iconTimeModuleExpired.Visible = iconTimeModuleExpiredVisible;
         }
 
         /// <summary>
